@@ -30,6 +30,9 @@ namespace IpAddressSettingTool
             }
 
             InitializeComponent();
+            // Setting CancelButton gives Btn_Cancel DialogResult.Cancel, which would close the dialog at the
+            // first click or Esc; every click goes through Btn_Cancel_Click alone instead.
+            Btn_Cancel.DialogResult = DialogResult.None;
             m_totalTargetCount = totalTargetCount;
             m_writeOperation = writeOperation;
             Results = new List<AdapterWriteResult>();

@@ -82,6 +82,88 @@ namespace IpAddressSettingTool
                 Assert.Equal("閉じる", dialog.Controls["Btn_Cancel"].Text);
             }
         }
+        [Fact]
+        public void Search_CancelledWithPartialList_ClosesWithCancelAndKeepsIt()
+        {
+            var found = new List<DetectedAdapterInfo> { new DetectedAdapterInfo(), new DetectedAdapterInfo(), new DetectedAdapterInfo() };
+            var stayedOpen = false;
+            SearchProgressDialog dialog = null;
+
+            using (dialog = new SearchProgressDialog(async (progress, cancellationToken) =>
+            {
+                await Task.Yield();
+                // Esc goes through CancelButton, as a click on キャンセル does; the second click does
+                // nothing.
+                dialog.CancelButton.PerformClick();
+                dialog.CancelButton.PerformClick();
+                await Task.Delay(10);
+                stayedOpen = dialog.Visible && cancellationToken.IsCancellationRequested;
+                return found;
+            }))
+            {
+                Assert.Equal(DialogResult.Cancel, dialog.ShowDialog());
+                Assert.True(stayedOpen);
+                Assert.Same(found, dialog.DetectedAdapters);
+                Assert.Equal("キャンセルしています...", dialog.Controls["Lbl_Status"].Text);
+                Assert.False(dialog.Controls["Btn_Cancel"].Enabled);
+            }
+        }
+        [Fact]
+        public void Search_CancelledByOperationCanceledException_ClosesWithCancel()
+        {
+            SearchProgressDialog dialog = null;
+
+            using (dialog = new SearchProgressDialog(async (progress, cancellationToken) =>
+            {
+                await Task.Yield();
+                dialog.CancelButton.PerformClick();
+                await Task.Delay(10);
+                cancellationToken.ThrowIfCancellationRequested();
+                return new List<DetectedAdapterInfo>();
+            }))
+            {
+                Assert.Equal(DialogResult.Cancel, dialog.ShowDialog());
+            }
+        }
+        [Fact]
+        public void Write_CancelledPartWay_WaitsForCloseAndClosesWithCancel()
+        {
+            string statusWhileStopping = null;
+            WriteProgressDialog dialog = null;
+
+            using (dialog = new WriteProgressDialog(5, async (progress, cancellationToken) =>
+            {
+                await Task.Yield();
+                dialog.CancelButton.PerformClick();
+                await Task.Delay(10);
+                statusWhileStopping = dialog.Controls["Lbl_Status"].Text;
+                return Results(true, false);
+            }))
+            {
+                Assert.Equal(DialogResult.Cancel, CloseWhenFinished(dialog));
+                Assert.Equal("現在の機器への書き込み完了後に停止します...", statusWhileStopping);
+                Assert.Equal("書き込み中断", dialog.Text);
+                Assert.Equal("書き込みを中断しました。", dialog.Controls["Lbl_Status"].Text);
+                Assert.Equal("成功：1台　失敗：1台　未処理：3台", dialog.Controls["Lbl_ResultCount"].Text);
+            }
+        }
+        [Fact]
+        public void Write_CancelledButFinished_ClosesWithOK()
+        {
+            WriteProgressDialog dialog = null;
+
+            using (dialog = new WriteProgressDialog(2, async (progress, cancellationToken) =>
+            {
+                await Task.Yield();
+                dialog.CancelButton.PerformClick();
+                await Task.Delay(10);
+                return Results(true, true);
+            }))
+            {
+                Assert.Equal(DialogResult.OK, CloseWhenFinished(dialog));
+                Assert.Equal("書き込み完了", dialog.Text);
+            }
+        }
         /// <summary>
         /// Shows the dialog and, once the write has finished, presses its AcceptButton as Enter does.
         /// The button's text changes once, to 閉じる, when the write finishes; the press is posted so
