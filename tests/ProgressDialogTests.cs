@@ -167,11 +167,21 @@ namespace IpAddressSettingTool
         /// <summary>
         /// Shows the dialog and, once the write has finished, presses its AcceptButton as Enter does.
         /// The button's text changes once, to 閉じる, when the write finishes; the press is posted so
-        /// that it comes after the rest of that step, and it needs the button enabled.
+        /// that it comes after the rest of that step. A press that does nothing (no AcceptButton, or a
+        /// disabled one) closes the dialog with Ignore, which no test expects, instead of leaving it
+        /// open for good.
         /// </summary>
         private static DialogResult CloseWhenFinished(WriteProgressDialog dialog)
         {
-            dialog.Controls["Btn_Cancel"].TextChanged += (sender, e) => dialog.BeginInvoke(new Action(() => ((IButtonControl)dialog.AcceptButton).PerformClick()));
+            dialog.Controls["Btn_Cancel"].TextChanged += (sender, e) => dialog.BeginInvoke(new Action(() =>
+            {
+                dialog.AcceptButton?.PerformClick();
+
+                if (dialog.DialogResult == DialogResult.None)
+                {
+                    dialog.DialogResult = DialogResult.Ignore;
+                }
+            }));
             return dialog.ShowDialog();
         }
         private static List<AdapterWriteResult> Results(params bool[] successes)
