@@ -35,8 +35,7 @@ namespace IpAddressSettingTool
 
             try
             {
-                var detectedAdapters = await m_scanOperation(progress, m_cancellationTokenSource.Token);
-                DetectedAdapters = detectedAdapters;
+                DetectedAdapters = await m_scanOperation(progress, m_cancellationTokenSource.Token);
                 // A scan that returns normally after a cancel request still counts as Cancel, and
                 // DetectedAdapters keeps whatever partial list it returned. Setting DialogResult
                 // closes the modal dialog.

@@ -51,8 +51,7 @@ namespace IpAddressSettingTool
 
             try
             {
-                var results = await m_writeOperation(progress, m_cancellationTokenSource.Token);
-                Results = results;
+                Results = await m_writeOperation(progress, m_cancellationTokenSource.Token);
                 // A cancel request counts only if targets remain. Example: 5 targets, cancel
                 // requested, 5 results gives OK.
                 var isCancelled = m_cancellationTokenSource.IsCancellationRequested && Results.Count < m_totalTargetCount;
